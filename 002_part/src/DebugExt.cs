@@ -110,9 +110,9 @@ public static class DebugExt {
 	[System.Diagnostics.Conditional("FALSE")]
 	[System.Diagnostics.DebuggerStepThrough]
 	public static void LogArray( string format, IList array, string separator ) {
-		string[] textArray1 = new string[array.Count];
-		for( int num1 = 0; num1 < array.Count; num1++ ) {
-			textArray1[num1] = array[num1].ToString();
+		string[] texts = new string[array.Count];
+		for( int i = 0; i < array.Count; i++ ) {
+			texts[i] = array[i].ToString();
 		}
 	}
     #endregion
