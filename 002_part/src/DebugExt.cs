@@ -332,7 +332,7 @@ public static class DebugExt {
 		float stepSize = (2.0f * Mathf.PI) / numSeparations;
 		Vector3 lastVertX = Vector3.zero, lastVertY = Vector3.zero, lastVertZ = Vector3.zero;
 		for( int i = 0; i <= numSeparations; i++ ) {
-			float angle = (float)i * stepSize;
+			float angle = i * stepSize;
 
 			float newX = Mathf.Cos( angle ) * radius;
 			float newY = Mathf.Sin( angle ) * radius;
@@ -365,7 +365,7 @@ public static class DebugExt {
 		Vector3 lastVertX = Vector3.zero, lastVertY = Vector3.zero, lastVertZ = Vector3.zero;
 
 		for( int i = 0; i <= numSeparations; i++ ) {
-			float angle = ( float )i * stepSize;
+			float angle = i * stepSize;
 
 			float newX = Mathf.Cos( angle );
 			float newY = Mathf.Sin( angle );

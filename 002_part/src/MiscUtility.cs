@@ -40,7 +40,7 @@ public static class MiscUtility {
 	/// Reorganize the order in which the objects are sorted by their name alphanumeric 
 	/// </summary>
 	public static List<T> SortByName<T>( this List<T> _objects ) where T : UnityEngine.Object {
-		_objects.Sort( (IComparer<T>)objectComparer );
+		_objects.Sort( objectComparer );
 		return _objects;
 	}
 
@@ -75,14 +75,14 @@ public static class MiscUtility {
 	/// </summary>
 	public static T FindObjectOfType<T>() where T : UnityEngine.Object {
 		// Null when no loaded object of type T is found.
-		return (T)(object)UnityEngine.Object.FindObjectOfType( typeof( T ) );
+		return (T)UnityEngine.Object.FindObjectOfType( typeof( T ) );
 	}
 
 	/// <summary>
 	/// Finds all objects of a given type, returns the result as an array
 	/// </summary>
 	public static T[] FindObjectsOfType<T>() where T : UnityEngine.Object {
-		return (T[])(object)UnityEngine.Object.FindObjectsOfType( typeof( T ) );
+		return (T[])UnityEngine.Object.FindObjectsOfType( typeof( T ) );
 	}
 
 	public static string IncrementNameSuffix( string _name ) {
@@ -94,7 +94,7 @@ public static class MiscUtility {
 		for( int n = _name.Length - 1; n >= 0; n-- ) {
 			char c = _name[n];
 			if( char.IsNumber( c ) ) {
-				int number = (int)(c - '0');
+				int number = c - '0';
 				numeric += number * multiplier;
 				multiplier *= 10;
 				++digits;
