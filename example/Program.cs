@@ -5,7 +5,7 @@ using System.Linq;
 using UnityEngine;
 
 /// <summary>
-/// Calls each job of the library once; the engine's stand-in prints what was logged or drawn.
+/// Calls each helper of the library once; the engine's stand-in prints what was logged or drawn.
 /// </summary>
 public static class Program {
 	public static void Main() {

@@ -11,7 +11,7 @@ using Xunit;
 // The tests read the engine stand-in's standard output, so they must not run side by side.
 [assembly: CollectionBehavior( DisableTestParallelization = true )]
 
-public class JobTests {
+public class HelperTests {
 	private static string[] capture( Action _action ) {
 		TextWriter original = Console.Out;
 		StringWriter writer = new StringWriter();
@@ -123,7 +123,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void MiscUtilityJobs() {
+	public void MiscUtilityHandlesObjectListsNamesSizesAndBits() {
 		UnityEngine.Object[] objects = { new UnityEngine.Object { name = "b" }, null, new UnityEngine.Object { name = "C" }, new UnityEngine.Object { name = "a" }, null };
 		MiscUtility.RemoveMissing( ref objects );
 		Assert.Equal( new[] { "b", "C", "a" }, objects.Select( o => o.name ) );
